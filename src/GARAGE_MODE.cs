@@ -163,10 +163,8 @@ using UnityEngine;
             // scene only when these differ, so upgrading by itself never reloads.
             Game.CAR_SELECT = Game.CURRENT_CAR;
 
-            // The red tint uses 150, 350 and 250, but purchases below check against 100, 150 and
-            // 249. A button can show red and still accept a click; for example, with 120 money the
-            // speed button is red but the upgrade goes through.
-            if (Game.PLAYER_MONEY < 150)
+            // Each button is red below its price: 100, 150 and 250.
+            if (Game.PLAYER_MONEY < 100)
             {
                 SPEED_UPGARDE.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 1);
             }
@@ -174,7 +172,7 @@ using UnityEngine;
             {
                 SPEED_UPGARDE.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
             }
-            if (Game.PLAYER_MONEY < 350)
+            if (Game.PLAYER_MONEY < 150)
             {
                 ENGINE_UPGARDE.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 1);
             }
@@ -228,10 +226,9 @@ using UnityEngine;
                 Ray ray = CAM.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(ray, out hit))
                 {
-                    // Money must be strictly greater than the price, so holding exactly 100 is not
-                    // enough for a speed upgrade. Each upgrade charges and raises the stat in the
-                    // same frame.
-                    if (hit.collider.gameObject == SPEED_UPGARDE & Game.PLAYER_MONEY > 100 & CarControllerV2.CAR_SPEED < 65)
+                    // Money from the price up buys an upgrade. Each upgrade charges and raises the
+                    // stat in the same frame.
+                    if (hit.collider.gameObject == SPEED_UPGARDE & Game.PLAYER_MONEY > 99 & CarControllerV2.CAR_SPEED < 65)
                     {
                         AudioSource.PlayClipAtPoint(CLICK, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                         Game.PLAYER_MONEY -= 100;
@@ -245,7 +242,7 @@ using UnityEngine;
                         Game.UPD_UPGARDE = 1;
                     }
 
-                    if (hit.collider.gameObject == ENGINE_UPGARDE & Game.PLAYER_MONEY > 150 & CarControllerV2.CAR_ENGINE < 300)
+                    if (hit.collider.gameObject == ENGINE_UPGARDE & Game.PLAYER_MONEY > 149 & CarControllerV2.CAR_ENGINE < 300)
                     {
                         AudioSource.PlayClipAtPoint(CLICK, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                         Game.PLAYER_MONEY -= 150;
@@ -403,6 +400,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR2_BUYED = "UAZ 452 BUYED";
                                 Game.PLAYER_MONEY -= 2500;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 2;
                             }
                         }
@@ -493,6 +491,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR3_BUYED = "UAZ 451DM BUYED";
                                 Game.PLAYER_MONEY -= 4000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 3;
 
                             }
@@ -575,6 +574,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR4_BUYED = "UAZ 3162T BUYED";
                                 Game.PLAYER_MONEY -= 6000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 4;
 
                             }
@@ -659,6 +659,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR5_BUYED = "UAZ 302 BUYED";
                                 Game.PLAYER_MONEY -= 8000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 5;
 
                             }
@@ -745,6 +746,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR6_BUYED = "UAZ 451 BUYED";
                                 Game.PLAYER_MONEY -= 11000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 6;
 
                             }
@@ -826,6 +828,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR7_BUYED = "UAZ 2360 BUYED";
                                 Game.PLAYER_MONEY -= 15000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 7;
 
                             }
@@ -910,6 +913,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR8_BUYED = "UAZ 3160 BUYED";
                                 Game.PLAYER_MONEY -= 18000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 8;
 
                             }
@@ -994,6 +998,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR9_BUYED = "UAZ 460B BUYED";
                                 Game.PLAYER_MONEY -= 20000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 9;
 
                             }
@@ -1080,6 +1085,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR10_BUYED = "UAZ 2970 BUYED";
                                 Game.PLAYER_MONEY -= 23000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 10;
 
                             }
@@ -1164,6 +1170,7 @@ using UnityEngine;
                                 AudioSource.PlayClipAtPoint(CLICK_Buy, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
                                 Game.CAR11_BUYED = "UAZ 3907 BUYED";
                                 Game.PLAYER_MONEY -= 25000;
+                                Game.SAVE_GAME = 1;
                                 Game.CURRENT_CAR = 11;
 
                             }

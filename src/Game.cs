@@ -659,7 +659,7 @@ public class Game : MonoBehaviour
 			
 			if (PEREVOZKA_MODE == 2) {
 				SHOW_XP = 1;
-				CHECKPOINTS_MODES = 0;
+				PEREVOZKA_MODE = 0;
 			}
 			
 			// The empty-tank screen reappears on every fifth-frame check while fuel is below 1
