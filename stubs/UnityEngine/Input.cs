@@ -33,6 +33,7 @@ namespace UnityEngine
 			released = false;
 			pointer = null;
 			held.Clear ();
+			axes.Clear ();
 		}
 	}
 }
