@@ -24,6 +24,7 @@ public class Host
 		PlayerPrefs.Load (saveFile);
 		Engine.BuildLevel = scenes.Build;
 		Engine.ClipPlayed = clip => output.WriteLine ("sound: " + clip.name);
+		Engine.ScriptFailed = e => output.WriteLine ("error: " + e.GetType ().Name + ": " + e.Message + e.StackTrace.Split ('\n')[0]);
 		Engine.LoadLevel (0);
 	}
 

@@ -78,8 +78,10 @@ public sealed class Play : IDisposable
 		return int.Parse (new string (Text (name).Split (new[] { '-', ':' }).Last ().Where (char.IsDigit).ToArray ()));
 	}
 
+	/// <summary>No script failed while the game ran.</summary>
 	public void Dispose ()
 	{
 		Directory.Delete (folder, true);
+		Xunit.Assert.DoesNotContain ("error: ", Output.ToString ());
 	}
 }

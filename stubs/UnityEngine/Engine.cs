@@ -1,7 +1,8 @@
 // Stands in for Unity's engine: the player loop that Unity runs and no script sees. It holds the
 // loaded scene, sends the messages by name (Awake, Start, FixedUpdate, the physics step, Update,
-// LateUpdate, OnGUI), makes Destroy and LoadLevel take effect at the end of the frame, and tells
-// the host which clip played. Rendering, audio, layers and script execution order are left out.
+// LateUpdate, OnGUI), reports a script's exception and goes on, makes Destroy and LoadLevel take
+// effect at the end of the frame, and tells the host which clip played. Rendering, audio, layers
+// and script execution order are left out.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +14,7 @@ namespace UnityEngine
 	{
 		internal static Action<int> BuildLevel;
 		internal static Action<AudioClip> ClipPlayed;
+		internal static Action<Exception> ScriptFailed;
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<Object> doomed = new List<Object> ();
 		static readonly Dictionary<(Type, string), (MethodInfo, int)> methods = new Dictionary<(Type, string), (MethodInfo, int)> ();
@@ -162,7 +164,8 @@ namespace UnityEngine
 			try {
 				found.Item1.Invoke (script, found.Item2 == 0 ? null : new[] { argument });
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
+				// As in Unity, a script's exception is reported and the frame goes on.
+				ScriptFailed (e.InnerException);
 			}
 		}
 	}
