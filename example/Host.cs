@@ -15,6 +15,7 @@ public class Host
 	public Host (string saveFile, TextWriter output)
 	{
 		this.output = output;
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		foreach (Type type in typeof(Game).Assembly.GetTypes ())
 			if (!type.ContainsGenericParameters)
 				foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -24,7 +25,7 @@ public class Host
 		PlayerPrefs.Load (saveFile);
 		Engine.BuildLevel = scenes.Build;
 		Engine.ClipPlayed = clip => output.WriteLine ("sound: " + clip.name);
-		Engine.ScriptFailed = e => output.WriteLine ("error: " + e.GetType ().Name + ": " + e.Message + e.StackTrace.Split ('\n')[0]);
+		Engine.ScriptFailed = e => output.WriteLine ("error: " + e.GetType ().Name + ": " + e.Message);
 		Engine.LoadLevel (0);
 	}
 
@@ -119,8 +120,8 @@ public class Host
 			Click (argument);
 		else if (verb == "key" && Enum.TryParse (argument, out KeyCode key))
 			Key (key);
-		else if (verb == "drive" && words.Length == 3)
-			Drive (float.Parse (words[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse (words[2], System.Globalization.CultureInfo.InvariantCulture));
+		else if (verb == "drive" && words.Length == 3 && float.TryParse (words[1], out float vertical) && float.TryParse (words[2], out float horizontal))
+			Drive (vertical, horizontal);
 		else if (verb == "goto")
 			Goto (argument);
 		else if (verb == "show")
