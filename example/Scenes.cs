@@ -1,7 +1,6 @@
 // Builds the two levels in code as Unity's scenes would hold them: scene 0 the menu, scene 1 the
 // world. Each script's object fields are filled with objects named after the fields, carrying the
 // components that the scripts look up on them; windows, maps and overlays start hidden.
-using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
