@@ -91,6 +91,7 @@ public class Host
 		foreach (GameObject go in Engine.objects)
 			if (go.activeInHierarchy && go.GetComponent<TextMesh> () != null)
 				output.WriteLine (go.name + ": " + go.GetComponent<TextMesh> ().text);
+		output.WriteLine ("lights on: " + string.Join (" ", Engine.objects.Where (go => go.activeInHierarchy && go.name.EndsWith (".light")).Select (go => go.name)));
 		output.WriteLine ("clickable: " + string.Join (" ", Engine.objects.Where (go => go.activeInHierarchy && scenes.clickable.Contains (go)).Select (go => go.name)));
 	}
 

@@ -428,6 +428,12 @@ public class Game : MonoBehaviour
 	}
 
 	void Update(){
+		// The clock runs one hour a minute of play and wraps at 24. Day is from after 7 to before 19.
+		TIME += Time.deltaTime / 60;
+		if (TIME >= 24f)
+			TIME -= 24f;
+		DAY = TIME > 7 & TIME < 19;
+		NIGHT = !DAY;
 		// Dirt fades at half of real time. For example, GRAZZ_TIME 2.2 falls below 0.2 after about
 		// 4 s, and the glass and wheels then switch back to clean.
 		if (!grazz_control.GROUND2) {
@@ -636,8 +642,15 @@ public class Game : MonoBehaviour
 					CAM11.GetComponent<Camera>().enabled = false;
 			}
 			
-			// XP is capped at 100, the maximum shown in the "/100" label. Between the five-frame
-			// checks it can briefly exceed 100.
+			// At 100 XP the level rises by one and what was over 100 is kept; the rest is capped at
+			// 100, the maximum shown in the "/100" label. Between the five-frame checks XP can
+			// briefly exceed 100.
+			if (Game.PLAYER_XP >= 100) {
+				PLAYER_LEVEL += 1;
+				PLAYER_XP -= 100;
+				SHOW_XP = 1;
+				SAVE_GAME = 1;
+			}
 			if (Game.PLAYER_XP > 100) {
 				PLAYER_XP = 100;
 			}

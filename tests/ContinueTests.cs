@@ -11,7 +11,7 @@ public class ContinueTests
 
 		Assert.Equal (new[] { 5432, 17, 3, 61 }, new[] { Game.PLAYER_MONEY, Game.PLAYER_XP, Game.PLAYER_LEVEL, Game.PLAYER_BENZIN });
 		Assert.Equal ("FOG", Game.WEATHER);
-		Assert.Equal (21f, Game.TIME);
+		Assert.InRange (Game.TIME, 21f, 21.01f);
 		Assert.Equal ("UAZ 452 BUYED", Game.CAR2_BUYED);
 		Assert.Equal (50f, CarControllerV2.CAR_SPEED);
 		Assert.True (play.Shown ("car2"));

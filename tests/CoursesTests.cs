@@ -46,6 +46,22 @@ public class CoursesTests
 	}
 
 	[Fact]
+	public void XpPastAHundredGivesTheNextLevelAndKeepsTheRest ()
+	{
+		using Play play = Play.Saved ("int PLAYER_XP = 60");
+		play.Host.Goto ("ORIENTATION_MODE");
+		play.Host.Frames (2);
+		play.Host.Goto ("ORIENT_CP1");
+		play.Host.Frames (2);
+		play.Host.Goto ("ORIENT_CP2");
+		play.Host.Frames (12);
+		Assert.Equal (2, Game.PLAYER_LEVEL);
+		Assert.InRange (Game.PLAYER_XP, 10, 39);
+		Assert.StartsWith ("LEVEL: 2 ( ", play.Text ("PLAYER_XP_OBJ"));
+		Assert.Equal ("2", play.SavedValues ()["PLAYER_LEVEL"]);
+	}
+
+	[Fact]
 	public void TheTimedCourseGainsTimeAtACheckpointAndFailsWhenItRunsOut ()
 	{
 		using Play play = Started ("CHECKPOINTS_MODE");

@@ -3,18 +3,22 @@ using Xunit;
 public class LightsTests
 {
 	[Fact]
-	public void LightsAreOnAtNightAndOffByDay ()
+	public void LightsAreOffByDayAndComeOnWhenTheClockPassesNineteen ()
 	{
-		using (Play day = Play.NewGame ()) {
-			day.Host.Frames (1000);
-			Assert.False (day.Shown ("Street_light.light"));
-			Assert.False (day.Shown ("koster_control.light"));
-		}
+		using Play play = Play.NewGame ();
+		play.Host.Frames (1000);
+		Assert.False (play.Shown ("Street_light.light"));
+		Assert.False (play.Shown ("koster_control.light"));
 
-		using Play night = Play.Saved ("float PLAYER_TIME = 22");
-		night.Host.Frames (1000);
-		Assert.True (night.Shown ("Street_light.light"));
-		Assert.True (night.Shown ("koster_control.light"));
+		play.Host.Frames (11 * 3600);
+		Assert.InRange (Game.TIME, 19f, 19.5f);
+		Assert.True (Game.NIGHT);
+		Assert.True (play.Shown ("Street_light.light"));
+		// Rain keeps the fire dark, and the weather that follows rain lasts minutes.
+		while (Game.WEATHER == "RAIN")
+			play.Host.Frames (600);
+		play.Host.Frames (600);
+		Assert.True (play.Shown ("koster_control.light"));
 	}
 
 	[Fact]

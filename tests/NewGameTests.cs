@@ -15,7 +15,7 @@ public class NewGameTests
 		Assert.Equal (1, Game.PLAYER_LEVEL);
 		Assert.Equal (100, Game.PLAYER_BENZIN);
 		Assert.Equal ("CLEAR", Game.WEATHER);
-		Assert.Equal (8f, Game.TIME);
+		Assert.InRange (Game.TIME, 8f, 8.01f);
 		Assert.Equal ("UAZ 3153 BUYED", Game.CAR1_BUYED);
 		Assert.Equal ("UAZ 452 NOT BUYED", Game.CAR2_BUYED);
 		Assert.Equal (new[] { 40f, 200f, 4f }, new[] { CarControllerV2.CAR_SPEED, CarControllerV2.CAR_ENGINE, CarControllerV2.CAR_BENZIN });
