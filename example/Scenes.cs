@@ -103,8 +103,8 @@ public class Scenes
 		Fill (Zone (Make ("GAS_STATION", new Vector3 (0f, 1f, 100f)), 10f).AddComponent<GAS_TRIGGER> (), ui);
 		Fill (Zone (Make ("REST_STOP", new Vector3 (-100f, 1f, 0f)), 10f).AddComponent<SLEEP_TRIGGER> (), ui);
 		Fill (Make ("PARKOVKA", Vector3.zero).AddComponent<PARKOVKA_MODE> (), ui);
-		Parking (1, new Vector3 (0f, 1f, -100f), 1, "UAZ 3153 BUYED", 500);
-		Parking (2, new Vector3 (50f, 1f, -100f), 5, "UAZ 452 BUYED", 1000);
+		Parking (1, new Vector3 (0f, 1f, -100f), 0, 1, "UAZ 3153 BUYED", 500);
+		Parking (2, new Vector3 (50f, 1f, -100f), 90, 5, "UAZ 452 BUYED", 1000);
 
 		Zone (Make ("GRASS", new Vector3 (200f, 1f, 0f)), 10f).AddComponent<grazz_control> ();
 		Zone (Make ("WATER", new Vector3 (200f, 1f, 100f)), 10f).AddComponent<Water_FX> ();
@@ -126,8 +126,8 @@ public class Scenes
 		Zone (Make ("ROCK", new Vector3 (-300f, 1f, 415f), "Terrain"), new Vector3 (4f, 2f, 2f), false);
 	}
 
-	/// <summary>A parking marker with its course: a finish ahead and an obstacle beside the way.</summary>
-	void Parking (int n, Vector3 at, int level, string car, int prize)
+	/// <summary>A parking marker, its heading in degrees, with its course: a finish ahead and an obstacle beside the way.</summary>
+	void Parking (int n, Vector3 at, int heading, int level, string car, int prize)
 	{
 		GameObject marker = Zone (Make ("PARKOVKA_POINT" + n, at), 6f);
 		marker.AddComponent<Renderer> ();
@@ -141,6 +141,7 @@ public class Scenes
 		point.RACE_NAME = race.name;
 		point.RACE = race;
 		point.THIS = marker;
+		point.ROT_Y = heading;
 		point.NEED_LEVEL = level;
 		point.NEED_CAR = car;
 		point.PRIZE1ST = prize;

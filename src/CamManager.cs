@@ -266,7 +266,7 @@ public class CamManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// Reset-in-place mode (CHANGE_CAR == 2). It does the same swap as the swap-only mode, then
-	/// puts the selected car at Game.CAR_X/Y/Z with yaw value Game.CAR_ROT, stops it, and locks
+	/// puts the selected car at Game.CAR_X/Y/Z with yaw Game.CAR_ROT in degrees, stops it, and locks
 	/// controls.
 	/// </summary>
 	void CHANGE_CARS2()
@@ -292,7 +292,7 @@ public class CamManager : MonoBehaviour {
 			// matches a world position only if the car has no parent or its parent sits at the
 			// origin with no rotation or scale.
 			car1_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car1_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car1_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			// Velocity is cleared before Sleep so the body does not keep its old momentum when
 			// physics wakes it again. Every car object needs a Rigidbody, because GetComponent is
 			// dereferenced straight away.
@@ -318,7 +318,7 @@ public class CamManager : MonoBehaviour {
 			car10_obj.SetActive(false);
 			car2_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
 			
-			car2_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car2_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car2_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car2_obj.GetComponent<Rigidbody>().Sleep();
 			target = car2;
@@ -343,7 +343,7 @@ public class CamManager : MonoBehaviour {
 			car10_obj.SetActive(false);
 			
 			car3_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car3_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car3_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car3_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car3_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -365,7 +365,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car4_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car4_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car4_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car4_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car4_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -387,7 +387,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car5_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car5_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car5_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car5_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car5_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -409,7 +409,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car6_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car6_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car6_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car6_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car6_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -430,7 +430,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car7_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car7_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car7_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car7_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car7_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -453,7 +453,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car8_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car8_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car8_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car8_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car8_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -474,7 +474,7 @@ public class CamManager : MonoBehaviour {
 			car11_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car9_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car9_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car9_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car9_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car9_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -496,7 +496,7 @@ public class CamManager : MonoBehaviour {
 			car10_obj.SetActive(true);
 			car11_obj.SetActive(false);
 			car10_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car10_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car10_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car10_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car10_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -517,7 +517,7 @@ public class CamManager : MonoBehaviour {
 			car9_obj.SetActive(false);
 			car10_obj.SetActive(false);
 			car11_obj.SetActive(true);
-			car11_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car11_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car11_obj.transform.localPosition = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
 			car11_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car11_obj.GetComponent<Rigidbody>().Sleep();
@@ -551,7 +551,7 @@ public class CamManager : MonoBehaviour {
 			// This uses world position, unlike the reset-in-place mode, which writes localPosition
 			// with the same Game.CAR_X/Y/Z values.
 			car1_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car1_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car1_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car1_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car1_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -573,7 +573,7 @@ public class CamManager : MonoBehaviour {
 			car10_obj.SetActive(false);
 			car2_obj.SetActive(true);
 			car2_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car2_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car2_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car2_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car2_obj.GetComponent<Rigidbody>().Sleep();
 			target = car2;
@@ -597,7 +597,7 @@ public class CamManager : MonoBehaviour {
 			cameraScript.target = car3;
 			
 			car3_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car3_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car3_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car3_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car3_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -619,7 +619,7 @@ public class CamManager : MonoBehaviour {
 			cameraScript.target = car4;
 			
 			car4_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car4_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car4_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car4_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car4_obj.GetComponent<Rigidbody>().Sleep();
 		}
@@ -640,7 +640,7 @@ public class CamManager : MonoBehaviour {
 			cameraScript.target = car5;
 			
 			car5_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car5_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car5_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car5_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car5_obj.GetComponent<Rigidbody>().Sleep();
 		}
@@ -661,7 +661,7 @@ public class CamManager : MonoBehaviour {
 			cameraScript.target = car6;
 			
 			car6_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car6_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car6_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car6_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car6_obj.GetComponent<Rigidbody>().Sleep();
 		}
@@ -682,7 +682,7 @@ public class CamManager : MonoBehaviour {
 			cameraScript.target = car7;
 			
 			car7_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car7_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car7_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car7_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car7_obj.GetComponent<Rigidbody>().Sleep();
 		}
@@ -703,7 +703,7 @@ public class CamManager : MonoBehaviour {
 			target = car8;
 			
 			car8_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car8_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car8_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car8_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car8_obj.GetComponent<Rigidbody>().Sleep();
 		}
@@ -724,7 +724,7 @@ public class CamManager : MonoBehaviour {
 			target = car9;
 			
 			car9_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car9_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car9_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car9_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car9_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -746,7 +746,7 @@ public class CamManager : MonoBehaviour {
 			target = car10;
 			
 			car10_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
-			car10_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car10_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car10_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car10_obj.GetComponent<Rigidbody>().Sleep();
 			
@@ -769,7 +769,7 @@ public class CamManager : MonoBehaviour {
 			
 			// For car 11, rotation is written before position; in the other branches the order is
 			// reversed. Each value is set on its own, so the result is the same either way.
-			car11_obj.transform.localRotation = new Quaternion(0,Game.CAR_ROT,0,0);
+			car11_obj.transform.localRotation = Quaternion.Euler(0,Game.CAR_ROT,0);
 			car11_obj.transform.position = new Vector3(Game.CAR_X,Game.CAR_Y,Game.CAR_Z);
 			car11_obj.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			car11_obj.GetComponent<Rigidbody>().Sleep();

@@ -57,9 +57,18 @@ void Update ()
 
 CAMERA_Control = false;
 CAMERA_MAIN.GetComponent<Camera>().enabled = true;
-// Only Camera1 is switched off here; for CAR_SELECT 2..11 the in-car camera stays enabled
-// alongside CAMERA_MAIN, and which one draws on top depends on camera depth.
+// Every in-car camera is switched off here, so only CAMERA_MAIN draws.
 Camera1.GetComponent<Camera>().enabled = false;
+Camera2.GetComponent<Camera>().enabled = false;
+Camera3.GetComponent<Camera>().enabled = false;
+Camera4.GetComponent<Camera>().enabled = false;
+Camera5.GetComponent<Camera>().enabled = false;
+Camera6.GetComponent<Camera>().enabled = false;
+Camera7.GetComponent<Camera>().enabled = false;
+Camera8.GetComponent<Camera>().enabled = false;
+Camera9.GetComponent<Camera>().enabled = false;
+Camera10.GetComponent<Camera>().enabled = false;
+Camera11.GetComponent<Camera>().enabled = false;
 
 
 }

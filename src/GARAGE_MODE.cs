@@ -59,6 +59,8 @@ using UnityEngine;
     public GameObject BENZIN_TEZT;
 
     int UPGRADE_ACTIVE;
+    // The car in play when the window opened; the upgrade panel moves CAR_SELECT to CURRENT_CAR.
+    int DRIVEN_CAR;
     /// <summary>
     /// 1 while the garage window is open for this station, 0 otherwise. It is static, so every
     /// instance of this class shares one value.
@@ -130,6 +132,7 @@ using UnityEngine;
             // Game.IN_GARAGE = 1 makes the guard fail on later frames, so the window opens once
             // and not on every physics step while the car stays in the trigger.
             Game.IN_GARAGE = 1;
+            DRIVEN_CAR = Game.CAR_SELECT;
             CarControllerV2.CAN_CONTROLS = 1;
             WINDOW.SetActive(true);
             GUI.SetActive(false);
@@ -159,8 +162,8 @@ using UnityEngine;
             LEFT.SetActive(false);
             RIGHT.SetActive(false);
 
-            // Keeps CAR_SELECT equal to CURRENT_CAR while upgrading. The Quit handler reloads the
-            // scene only when these differ, so upgrading by itself never reloads.
+            // Keeps CAR_SELECT equal to CURRENT_CAR while upgrading, so the upgrades load and save
+            // under the chosen car. The Quit handler also compares the car in play.
             Game.CAR_SELECT = Game.CURRENT_CAR;
 
             // Each button is red below its price: 100, 150 and 250.
@@ -1294,10 +1297,11 @@ using UnityEngine;
                         CarControllerV2.CAN_CONTROLS = 0;
                         Game.SAVE_GAME = 1;
 
-                        // A different car was chosen, so CAR_SELECT is saved to PlayerPrefs and
-                        // the scene is reloaded to spawn it. in_station is reset first because it
+                        // A car other than the one in play, or than the one whose upgrades were
+                        // loaded, was chosen, so CAR_SELECT is saved to PlayerPrefs and the
+                        // scene is reloaded to spawn it. in_station is reset first because it
                         // is static and would otherwise survive the reload.
-                        if(Game.CAR_SELECT != Game.CURRENT_CAR)
+                        if(Game.CAR_SELECT != Game.CURRENT_CAR | DRIVEN_CAR != Game.CURRENT_CAR)
                         {
                             in_station = 0;
                             Game.CAR_SELECT = Game.CURRENT_CAR;

@@ -41,6 +41,7 @@ public class GAS_TRIGGER : MonoBehaviour {
 	{
 		if(car2.gameObject.tag == "Player" && Game.IN_GAS_STATION == 0){
 			in_station = 0;
+			win_y = 1.0f;
 		}
 	}
 	void OnTriggerEnter(Collider car2)

@@ -41,6 +41,7 @@ public class SLEEP_TRIGGER : MonoBehaviour
             if (Game.IN_GAS_STATION == 0)
             {
                 in_station = 0;
+                win_y = 1;
             }
         }
     }

@@ -29,8 +29,10 @@ public class CameraTests
 	{
 		using Play play = Play.Saved ("int PLAYER_BENZIN = 50", "int CAR_SELECT = 4", "string CAR4 = UAZ 3162T BUYED");
 		play.Host.Click ("but1");
+		while (Time.frameCount % 5 != 0)
+			play.Host.Frames (1);
 		play.Host.Goto ("GAS_STATION");
-		play.Host.Frames (10);
+		play.Host.Frames (2);
 		Assert.True (play.Shown ("GAS_TRIGGER.WINDOW"));
 		Assert.False (ChangeCamera1.CAMERA_Control);
 		Assert.True (Enabled (play, "MAIN_CAMERA"));

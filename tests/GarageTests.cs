@@ -85,6 +85,26 @@ public class GarageTests
 	}
 
 	[Fact]
+	public void ACarMadeCurrentIsDrivenOutAfterTheUpgradePanel ()
+	{
+		using Play play = InGarage ("string CAR3 = UAZ 451DM BUYED");
+		play.Host.Click ("RIGHT");
+		play.Host.Frames (1);
+		play.Host.Click ("RIGHT");
+		play.Host.Frames (1);
+		play.Host.Click ("SELECT_CURRENT");
+		play.Host.Frames (1);
+		play.Host.Click ("UPGRADE_BUTTOn");
+		play.Host.Frames (5);
+		play.Host.Click ("GARAGE_MODE.QUIT");
+		play.Host.Click ("GARAGE_MODE.QUIT");
+		play.Host.Frames (10);
+		Assert.True (play.Shown ("car3"));
+		Assert.False (play.Shown ("car1"));
+		Assert.Equal ("3", play.SavedValues ()["CAR_SELECT"]);
+	}
+
+	[Fact]
 	public void UpgradesCostTheirPricesFromThePriceUp ()
 	{
 		using Play play = InGarage ("int PLAYER_MONEY = 120");

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -107,6 +108,8 @@ public class ParkingTests
 		play.Host.Frames (10);
 		Assert.True (play.Shown ("car2"));
 		Assert.Equal (50f, play.Find ("car2").transform.position.x);
+		Quaternion heading = play.Find ("car2").transform.rotation;
+		Assert.Equal ((0.7071, 0.7071), (Math.Round (heading.y, 4), Math.Round (heading.w, 4)));
 		Assert.True (play.Shown ("PARKOVKA_MODE.WINDOW"));
 		play.Host.Click ("PARKOVKA_MODE.QUIT");
 		Assert.Equal (1, Game.PARKOVKA_MODE);

@@ -38,6 +38,15 @@ public class WeatherTests
 	}
 
 	[Fact]
+	public void AClearNightPlaysOnlyTheNightSounds ()
+	{
+		using Play play = Play.Saved ("float PLAYER_TIME = 22");
+		play.Host.Frames (40);
+		Assert.True (play.Shown ("AMBIENT_SOUND_NIGHT"));
+		Assert.False (play.Shown ("AMBIENT_SOUND_CLEAR"));
+	}
+
+	[Fact]
 	public void ASavedFogIsRestoredWithItsIcon ()
 	{
 		using Play play = Play.Saved ("string PLAYER_WEATHER = FOG");
