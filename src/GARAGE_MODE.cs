@@ -152,9 +152,6 @@ using UnityEngine;
     /// </summary>
     void LateUpdate()
     {
-        // Holds true so the activeInHierarchy tests below compare against a fixed value.
-        var hx = true;
-
         // The upgrade panel is open. Car browsing arrows are hidden and upgrades apply only to the
         // car in use.
         if (UPGRADE_ACTIVE == 1)
@@ -297,7 +294,7 @@ using UnityEngine;
                 {
                     // The upgrade panel opens only while CURRENT is shown, which means the
                     // previewed car is the one being driven.
-                    if (hit.collider.gameObject == UPGRADE_BUTTOn & CURRENT.activeInHierarchy == hx)
+                    if (hit.collider.gameObject == UPGRADE_BUTTOn & CURRENT.activeInHierarchy)
                     {
 
                         Game.UPD_UPGARDE = 1;
@@ -1342,7 +1339,7 @@ using UnityEngine;
             }
             // Decides UPGRADE_BUTTOn's final state, overriding the per-car blocks. It is shown
             // only when CURRENT is visible and SELECT_CURRENT is not.
-            if (SELECT_CURRENT.activeInHierarchy == false & CURRENT.activeInHierarchy == hx)
+            if (SELECT_CURRENT.activeInHierarchy == false & CURRENT.activeInHierarchy)
             {
                 UPGRADE_BUTTOn.SetActive(true);
             }

@@ -755,9 +755,6 @@ public class Game : MonoBehaviour
 	/// </summary>
 	private void EYE_CONTROL ()
 	{
-		bool yya = true;
-
-
 		// The OBJ3/OBJ4 copies are shown only while the camera is under player control. The others
 		// stay driven by PLAYER_EYE.
 		if (!ChangeCamera1.CAMERA_Control) {
@@ -805,7 +802,7 @@ public class Game : MonoBehaviour
 		}
 		// While EYE__TIRED_time is negative, the lid scale shrinks by 1 per second toward
 		// EYE_SCALE_END.
-		if (EYE_TIRED_OBJ.activeInHierarchy == yya & EYE__TIRED_time < 0f) {
+		if (EYE_TIRED_OBJ.activeInHierarchy & EYE__TIRED_time < 0f) {
 
 			if (EYE_TIRED_OBJ.GetComponent<Transform> ().localScale.y > 1f) {
 				EYE_TIRED_OBJ.GetComponent<Transform> ().localScale = new Vector3 (2f, EYE_SCALE, 1f);
@@ -1005,11 +1002,9 @@ public class Game : MonoBehaviour
 	/// </summary>
 	private void DRIFT_JUMP ()
 	{
-		bool yya = true;
-		
 		// The popup closes once the timer has decayed below 0.05. Its totals are cleared then, so
 		// a new drift starts from zero.
-		if (drift_time < 0.05f & DRIFT_GUI.activeInHierarchy == yya) {
+		if (drift_time < 0.05f & DRIFT_GUI.activeInHierarchy) {
 			DRIFT_GUI.SetActive (false);
 			SHOW_XP = 1;
 			drift_money = 0f;
@@ -1049,7 +1044,7 @@ public class Game : MonoBehaviour
 			}
 		}
 
-		if (jump_time < 0.05f & jump_GUI.activeInHierarchy == yya) {
+		if (jump_time < 0.05f & jump_GUI.activeInHierarchy) {
 
 			{
 				jump_GUI.SetActive (false);

@@ -8,12 +8,11 @@ public class koster_control : MonoBehaviour {
 	}
 
 	void LateUpdate () {
-		bool bool01 = true;
 		// Checked only every 500th frame, so the light can lag the time of day or weather by that
 		// many frames.
 		if (Time.frameCount % 500 == 0)
 		{
-			if (Game.WEATHER == "RAIN"&light.activeInHierarchy == bool01)
+			if (Game.WEATHER == "RAIN"&light.activeInHierarchy)
 			{
 				light.SetActive(false);
 			}
