@@ -8,7 +8,7 @@ public class DESTROY_1 : MonoBehaviour {
 
 
 
-private int h;
+private int knocked;
 
 
 void Start () {
@@ -17,15 +17,15 @@ void Start () {
 
 void OnTriggerEnter(Collider car2)
 {
-  // h latches to 1 so a second entry cannot add another Rigidbody to the same object.
+  // knocked latches to 1 so a second entry cannot add another Rigidbody to the same object.
   if 
   (
   car2.gameObject.tag == "Player"
-  &  h == 0
+  &  knocked == 0
   ) 
  
 {
-h = 1;
+knocked = 1;
 gameObject.AddComponent("Rigidbody");
 // AddForce uses the default Force mode, so 10 upward on a mass of 50 is only a small nudge.
 gameObject.rigidbody.AddForce(Vector3.up * 10);

@@ -7,7 +7,7 @@ public class DESTROY_2 : MonoBehaviour {
 
 
 
-private int h;
+private int knocked;
 
 
 
@@ -16,12 +16,12 @@ void OnTriggerEnter(Collider car2)
 if 
   (
   car2.gameObject.tag == "Player"
-  &  h == 0
+  &  knocked == 0
   )
 
   
 {  
-h = 1;
+knocked = 1;
 gameObject.AddComponent("Rigidbody");
 gameObject.rigidbody.AddForce(Vector3.up * 10);
    gameObject.GetComponent<Rigidbody>().mass = 250;

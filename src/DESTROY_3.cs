@@ -4,7 +4,7 @@ public class DESTROY_3 : MonoBehaviour {
 
 
 public AudioClip WOOD;
-private int h;
+private int knocked;
 
 
 void Start () {
@@ -13,20 +13,20 @@ void Start () {
 
 /// <summary>
 /// Unlike the other prop scripts, this one only breaks loose above a speed of 20 and plays a wood
-/// sound; slower contact leaves h at 0 so it can still break later.
+/// sound; slower contact leaves knocked at 0 so it can still break later.
 /// </summary>
 void OnTriggerEnter(Collider car2)
 {
 if 
   (
   car2.gameObject.tag == "Player"
-  &  h == 0
+  &  knocked == 0
   
   &  CarControllerV2.Speed > 20
   ) 
   
 {  
-h = 1;
+knocked = 1;
 gameObject.AddComponent("Rigidbody");
 
    gameObject.GetComponent<Rigidbody>().mass = 50;

@@ -12,17 +12,17 @@ public class Water_FX : MonoBehaviour
         GROUND = true;
     }
 
-    void OnTriggerStay(Collider Gasoline)
+    void OnTriggerStay(Collider car)
     {
-        if (Gasoline.gameObject.tag == "Player")
+        if (car.gameObject.tag == "Player")
         {
             GROUND = false;
         }
     }
 
-    void OnTriggerExit(Collider Gasoline)
+    void OnTriggerExit(Collider car)
     {
-        if (Gasoline.gameObject.tag == "Player")
+        if (car.gameObject.tag == "Player")
         {
             GROUND = true;
         }

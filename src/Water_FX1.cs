@@ -12,17 +12,17 @@ public class Water_FX1 : MonoBehaviour
         GROUND2 = true;
     }
 
-    void OnTriggerStay(Collider Gasoline)
+    void OnTriggerStay(Collider car)
     {
-        if (Gasoline.gameObject.tag == "Player")
+        if (car.gameObject.tag == "Player")
         {
             GROUND2 = false;
         }
     }
 
-    void OnTriggerExit(Collider Gasoline)
+    void OnTriggerExit(Collider car)
     {
-        if (Gasoline.gameObject.tag == "Player")
+        if (car.gameObject.tag == "Player")
         {
             GROUND2 = true;
         }

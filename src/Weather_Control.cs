@@ -331,8 +331,8 @@ public class Weather_Control : MonoBehaviour
                     {
                         // Rainbow appears only when rain ends in daytime and is placed at the
                         // world origin.
-                        GameObject explosionFX0 = Instantiate(RAINBOW, transform.position, transform.rotation) as GameObject;
-                        explosionFX0.transform.position = new Vector3(0f, 0f, 0f);
+                        GameObject rainbow = Instantiate(RAINBOW, transform.position, transform.rotation) as GameObject;
+                        rainbow.transform.position = new Vector3(0f, 0f, 0f);
                     }
                     // Rain and fog both always give way to clear weather.
                     weather_random_PRIORITET = 1;

@@ -3,20 +3,20 @@ using UnityEngine;
 public class checkpoint1_add : MonoBehaviour
 {
 	
-	int thh;
+	int counted;
 	public AudioClip SND;
 	
 	 void Start()
 	{
-		thh = 0;
+		counted = 0;
 	}
 	
 	 /// <summary>
-	 /// Counts once per checkpoint. thh and deactivation stop a second trigger from adding again.
+	 /// Counts once per checkpoint. counted and deactivation stop a second trigger from adding again.
 	 /// </summary>
 	 void OnTriggerEnter(Collider car)
 	{
-		if (car.gameObject.tag == "Player" & thh == 0)
+		if (car.gameObject.tag == "Player" & counted == 0)
 		{
 			if (ChangeCamera1.CAMERA_Control == false)
 			{
@@ -30,7 +30,7 @@ public class checkpoint1_add : MonoBehaviour
 				CHECKPOINTS_MODE.sec = 59;
 			}
 			CHECKPOINTS_MODE.CHECKPOINTS_CURRENT++;
-			thh = 1;
+			counted = 1;
 			this.gameObject.SetActive(false);
 		}
 	}

@@ -3,20 +3,20 @@ using UnityEngine;
 public class checkpoint_add : MonoBehaviour
 {
 	
-	int thh;
+	int counted;
 	public AudioClip SND;
 	
 	 void Start()
 	{
-		thh = 0;
+		counted = 0;
 	}
 	
 	 /// <summary>
-	 /// One-shot checkpoint. thh plus deactivation keep the counter from rising twice.
+	 /// One-shot checkpoint. counted plus deactivation keep the counter from rising twice.
 	 /// </summary>
 	 void OnTriggerEnter(Collider car)
 	{
-		if (car.gameObject.tag == "Player" & thh == 0)
+		if (car.gameObject.tag == "Player" & counted == 0)
 		{
 			if (ChangeCamera1.CAMERA_Control == false)
 			{
@@ -24,7 +24,7 @@ public class checkpoint_add : MonoBehaviour
 				AudioSource.PlayClipAtPoint(SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
 			}
 			ORIENTATION_MODE.CHECKPOINTS_CURRENT++;
-			thh = 1;
+			counted = 1;
 			this.gameObject.SetActive(false);
 		}
 	}

@@ -3,12 +3,12 @@ using UnityEngine;
 public class checkpoint_add2 : MonoBehaviour
 {
 	
-	int thh;
+	int counted;
 	public AudioClip SND;
 	
 	 void Start()
 	{
-		thh = 0;
+		counted = 0;
 	}
 	
 	 /// <summary>
@@ -17,14 +17,14 @@ public class checkpoint_add2 : MonoBehaviour
 	 /// </summary>
 	 void OnTriggerEnter(Collider car)
 	{
-		if (car.gameObject.tag == "Player" & thh == 0)
+		if (car.gameObject.tag == "Player" & counted == 0)
 		{
 			if (ChangeCamera1.CAMERA_Control == false)
 			{
 				AudioSource.PlayClipAtPoint(SND, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, Camera.main.transform.position.z));
 			}
 			PEREVOZKA_MODE1.CHECKPOINTS_CURRENT++;
-			thh = 1;
+			counted = 1;
 			this.gameObject.SetActive(false);
 		}
 	}

@@ -5,9 +5,9 @@ public class Street_light : MonoBehaviour
     public GameObject light;
 
     /// <summary>
-    /// h is 0 while the lamp stands and 1 once it has been hit.
+    /// knocked is 0 while the lamp stands and 1 once it has been hit.
     /// </summary>
-    int h;
+    int knocked;
 
     int status;
     // Use this for initialization
@@ -20,12 +20,12 @@ public class Street_light : MonoBehaviour
 
     void OnTriggerEnter(Collider car2)
     {
-        // The lamp gets a Rigidbody only on the first hit, so it falls over. After that, h keeps
+        // The lamp gets a Rigidbody only on the first hit, so it falls over. After that, knocked keeps
         // it dark.
-        if (car2.gameObject.tag == "Player" & h == 0)
+        if (car2.gameObject.tag == "Player" & knocked == 0)
         {
             light.SetActive(false);
-            h = 1;
+            knocked = 1;
             gameObject.AddComponent("Rigidbody");
             gameObject.rigidbody.AddForce(Vector3.up * 10f);
             gameObject.GetComponent<Rigidbody>().mass = 250f;
@@ -49,7 +49,7 @@ public class Street_light : MonoBehaviour
             }
             else
             {
-                if (!light.activeInHierarchy & h == 0)
+                if (!light.activeInHierarchy & knocked == 0)
                 {
                     light.SetActive(true);
                 }
