@@ -406,8 +406,7 @@ public class Game : MonoBehaviour
 		}
 		
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		// -1 keeps the screen from dimming or sleeping while the game runs.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Runs last, after CAR_SELECT is settled, so the upgrades loaded belong to the chosen car.
 		UPDATE_UPGRADE ();

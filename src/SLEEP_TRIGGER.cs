@@ -90,12 +90,12 @@ public class SLEEP_TRIGGER : MonoBehaviour
             if (win_y > 0.01f)
             {
                 win_y -= Time.deltaTime;
-                WINDOW.transform.localPosition = new Vector3(0, win_y, 1.01999f);
+                WINDOW.transform.localPosition = new Vector3(0, win_y, 1.02f);
             }
 
             if (win_y < 0.01f)
             {
-                WINDOW.transform.localPosition = new Vector3(0, 0, 1.01999f);
+                WINDOW.transform.localPosition = new Vector3(0, 0, 1.02f);
             }
 
             PRICE.GetComponent<TextMesh>().text = "Cost of sleep : " + PRICE_ + " $";
