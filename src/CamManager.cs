@@ -42,7 +42,7 @@ public class CamManager : MonoBehaviour {
 	public GameObject car11_obj;
 	/// <summary>
 	/// The request codes are 1 (respawn at the saved world spot), 2 (reset at the saved local spot
-	/// and lock controls) and 3 (swap only and lock controls). Any other value is ignored.
+	/// and free the controls) and 3 (swap only and free the controls). Any other value is ignored.
 	/// </summary>
 	public static int CHANGE_CAR = 0;
 	public static float X_CAR = 0;
@@ -52,14 +52,13 @@ public class CamManager : MonoBehaviour {
 
 	/// <summary>
 	/// Swap-only mode (CHANGE_CAR == 3). It shows the selected car and points the camera at it, but
-	/// leaves that car's position, rotation and velocity as they were. Driving controls are locked
+	/// leaves that car's position, rotation and velocity as they were. Driving controls are freed
 	/// by setting CAN_CONTROLS to 0.
 	/// </summary>
 	void CHANGE_CARS3()
 	{
 		
-		// Controls are locked before the swap. This method never sets them back, so whatever sets
-		// CAN_CONTROLS elsewhere has to unlock them.
+		// Controls are freed before the swap, whatever locked them with CAN_CONTROLS = 1 before.
 		CarControllerV2.CAN_CONTROLS = 0;
 		// Game.CAR_SELECT is expected to be 1 to 11. Any other value matches no branch, so the car
 		// that is already visible and the current camera target both stay unchanged.
@@ -266,8 +265,8 @@ public class CamManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// Reset-in-place mode (CHANGE_CAR == 2). It does the same swap as the swap-only mode, then
-	/// puts the selected car at Game.CAR_X/Y/Z with yaw Game.CAR_ROT in degrees, stops it, and locks
-	/// controls.
+	/// puts the selected car at Game.CAR_X/Y/Z with yaw Game.CAR_ROT in degrees, stops it, and frees
+	/// the controls.
 	/// </summary>
 	void CHANGE_CARS2()
 	{
