@@ -20,8 +20,8 @@ public class Street_light : MonoBehaviour
 
     void OnTriggerEnter(Collider car2)
     {
-        // The lamp gets a Rigidbody only on the first hit, so it falls over. After that, knocked keeps
-        // it dark.
+        // The lamp gets a Rigidbody only on the first hit, so it falls over. After that, knocked
+        // keeps it dark.
         if (car2.gameObject.tag == "Player" & knocked == 0)
         {
             light.SetActive(false);

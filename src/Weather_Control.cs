@@ -220,7 +220,7 @@ public class Weather_Control : MonoBehaviour
                     // Rain particles are deactivated only once emission has nearly faded. Until
                     // then they keep falling after the weather has changed.
                     RAIN_FX.SetActive(false);
-                    AMBIENT_SOUND_CLEAR.SetActive(Game.TIME > 7 & Game.TIME < 19);
+                    AMBIENT_SOUND_CLEAR.SetActive(Game.DAY);
                     AMBIENT_SOUND_RAIN.SetActive(false);
                 }
                 //если вся погода до этого была дождь все станет плавно по времени и станем в ноль
